@@ -32,7 +32,7 @@ namespace LanmeVo.BrowserSwitcher {
             FLog.Start();
             FLog.Write(RalriZaLogLevel.LInfo, "Start logging");
             FSettings = new AppSettings();
-            FEngine = new DataEngine.DataEngine();
+            FEngine = new DataEngine.DataEngine(Application.ExecutablePath, Application.ProductName);
 
         }
 

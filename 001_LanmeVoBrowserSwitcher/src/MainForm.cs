@@ -88,7 +88,7 @@ namespace LanmeVo.BrowserSwitcher {
                 lbBrowsers.Items.Add(AppGlobals.Engine.Browsers[i]);
                 // The switcher itself is listed as found in the system but is kept out of both
                 // browser choices, so no rule or fallback can point back at it.
-                if (AppGlobals.Engine.Browsers[i].Ident != PROGRAM_IDENT) {
+                if (!PROGRAM_IDENT.Equals(AppGlobals.Engine.Browsers[i].Ident, StringComparison.OrdinalIgnoreCase)) {
                     cbDefaultBrowser.Items.Add(AppGlobals.Engine.Browsers[i]);
                     cBrowser.Items.Add(AppGlobals.Engine.Browsers[i]);
                 }
@@ -98,11 +98,11 @@ namespace LanmeVo.BrowserSwitcher {
             def = AppGlobals.Engine.GetBrowserByIdent(AppGlobals.Settings.DefaultBrowserIdent);
             // When no fallback browser is saved, the system default is preselected, unless the
             // system default is the switcher itself.
-            if ((def == null) && (AppGlobals.Engine.DefaultBrowser.Ident != PROGRAM_IDENT))
+            if ((def == null) && (!PROGRAM_IDENT.Equals(AppGlobals.Engine.DefaultBrowser.Ident, StringComparison.OrdinalIgnoreCase)))
                 def = AppGlobals.Engine.DefaultBrowser;
             cbDefaultBrowser.SelectedItem = def;
             string s = Translator.Get("Set PRIRONOR Browser Switcher as default system browser");
-            if (AppGlobals.Engine.DefaultBrowser.Ident != PROGRAM_IDENT) {
+            if (!PROGRAM_IDENT.Equals(AppGlobals.Engine.DefaultBrowser.Ident, StringComparison.OrdinalIgnoreCase)) {
                 s += " (" + Translator.Get("required for correct work") + ")";
                 // The bold label font stands out while the switcher is not yet the system default;
                 // once it is, the button gets the regular font.
@@ -179,7 +179,7 @@ namespace LanmeVo.BrowserSwitcher {
                 }
                 // Switches to the Browsers tab and prompts the user because links reach the rules
                 // only when the switcher is the system default.
-                if (AppGlobals.Engine.DefaultBrowser.Ident != PROGRAM_IDENT) {
+                if (!PROGRAM_IDENT.Equals(AppGlobals.Engine.DefaultBrowser.Ident, StringComparison.OrdinalIgnoreCase)) {
                     tabControl.SelectedTab = tabBrowsers;
                     RalriZaDialogs.ShowWarning(Translator.Get("PRIRONOR Browser Switcher must be set as system default browser for correct work") + ".\n" +
                         string.Format(Translator.Get("Please click \"{0}\" button now."), Translator.Get("Set PRIRONOR Browser Switcher as default system browser")));
@@ -234,7 +234,7 @@ namespace LanmeVo.BrowserSwitcher {
         private void bSetDefault_Click(object sender, EventArgs e) {
             // Without elevation, the program restarts itself elevated with /install to change the
             // system default; the browser list is then read again.
-            if (Win32Helpers.UAC_IsAdmin) AppGlobals.Engine.SetAsDefaultBrowser(Application.ExecutablePath,Application.ProductName);
+            if (Win32Helpers.UAC_IsAdmin) Program.SetAsDefaultBrowser();
             else Win32Helpers.UAC_StartElevated(Application.ExecutablePath, "/install");
             AppGlobals.Engine.FillBrowsers();
             FillBrowsers();
