@@ -269,7 +269,7 @@ namespace LanmeVo.BrowserSwitcher {
                 case 2: {
                         // The combo cell's value is turned back into a Browser by its display
                         // name, so this relies on browser names being distinct.
-                        Browser b = AppGlobals.Engine.GetBrowserByName(gridView.Rows[e.RowIndex].Cells[2].Value.ToString());
+                        Browser b = AppGlobals.Engine.GetBrowserByName(Convert.ToString(gridView.Rows[e.RowIndex].Cells[2].Value));
                         rule.Browser = b;
                     } break;
                 case 3: {

@@ -89,16 +89,18 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
             {
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet");
                 RegistryKey key2 = key.OpenSubKey(DataEngine.Ident);
+                key.Close();
                 if (key2 == null)
                     return false;
                 RegistryKey key3 = key2.OpenSubKey(@"shell\open\command");
+                key2.Close();
+                if (key3 == null)
+                    return false;
 
                 object value = key3.GetValue(null);
-                if (value.ToString() != this.OpenCommand)
-                    return false;
                 key3.Close();
-                key2.Close();
-                key.Close();
+                if ((value == null) || (value.ToString() != this.OpenCommand))
+                    return false;
                 return true;
             }
         }
@@ -184,7 +186,8 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
                     Key2 = Key.OpenSubKey(@"shell\open\command");
                     if (Key2 != null)
                     {
-                        Browser.StartCommandLine = Key2.GetValue(null).ToString();
+                        Browser.StartCommandLine = Key2.GetValue(null, "<not found>").ToString();
+                        Key2.Close();
                     }
                     else
                     {
@@ -196,11 +199,13 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
                     Key2 = Key.OpenSubKey(@"Capabilities\URLAssociations\");
                     if (Key2 != null)
                     {
-                        CommandLine = Key2.GetValue("http").ToString();
-                        Key2 = Registry.ClassesRoot.OpenSubKey(CommandLine + @"\shell\open\command");
+                        Value = Key2.GetValue("http");
+                        Key2.Close();
+                        Key2 = (Value == null) ? null : Registry.ClassesRoot.OpenSubKey(Value.ToString() + @"\shell\open\command");
                         if (Key2 != null)
                         {
-                            Browser.UrlCommandLine = Key2.GetValue(null).ToString();
+                            Browser.UrlCommandLine = Convert.ToString(Key2.GetValue(null));
+                            Key2.Close();
                         }
                     }
                     // Without a URL command, one is built from the start command: quoted if not
@@ -218,7 +223,9 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
                     Browser.UrlCommandLine = Browser.UrlCommandLine.Trim();
                     FBrowsers.Add(Browser);
                 }
+                Key.Close();
             }
+            LMkey.Close();
             // Chrome can be registered only per-user under ChromeHTML, so it is added from there
             // when the machine-wide scan missed it.
             Browser = this.GetBrowserByName("Google Chrome");
@@ -446,12 +453,16 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
             {
                 key = LMkey.CreateSubKey(".htm");
                 key.SetValue(null, DataEngine.ProtoIdent);
+                key.Close();
 
                 key = LMkey.CreateSubKey(".html");
                 key.SetValue(null, DataEngine.ProtoIdent);
+                key.Close();
+                LMkey.Close();
 
-                key = Registry.CurrentUser.OpenSubKey(@"Software\Clients\StartMenuInternet", true);
+                key = Registry.CurrentUser.CreateSubKey(@"Software\Clients\StartMenuInternet");
                 key.SetValue(null, DataEngine.Ident);
+                key.Close();
             }
         }
 
@@ -607,10 +618,13 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
                 i = U.IndexOf(' ');
             }
             // parameters
-            P = U.Substring(i + 1).Trim();
+            P = (i >= 0) ? U.Substring(i + 1).Trim() : "";
 
             // exe file name
-            U = U.Remove(i);
+            if (i >= 0)
+            {
+                U = U.Remove(i);
+            }
             // insert url
             P = P.Replace("%1", aURL == null ? aURL : aURL.Replace("\"", "%22"));
 

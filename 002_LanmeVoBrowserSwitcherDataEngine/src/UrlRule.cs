@@ -47,7 +47,7 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
 
             if (!FIsRegExp)
             {
-                expr = "^" + expr.Replace("*", ".*").Replace("?", ".") + "$";
+                expr = "^" + Regex.Escape(expr).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
             }
             return Regex.IsMatch(aURL, expr);
         }

@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LanmeVo.BrowserSwitcher.DataEngine;
+using Microsoft.Win32;
 using Xunit;
 
 namespace LanmeVo.BrowserSwitcher.Tests {
@@ -24,6 +25,8 @@ namespace LanmeVo.BrowserSwitcher.Tests {
             Assert.True(Rule("*.google.com/?", false, null).Check("http://www.google.com/a"));
             Assert.False(Rule("*.google.com/?", false, null).Check("http://www.google.com/ab"));
             Assert.False(Rule("google.com", false, null).Check("http://google.com/"));
+            Assert.False(Rule("*.google.com*", false, null).Check("http://wwwxgoogle.com/"));
+            Assert.True(Rule("*/c++/(a)[1]*", false, null).Check("http://x.org/c++/(a)[1]"));
             Assert.True(Rule(@"google\.(com|ru)/", true, null).Check("https://google.ru/search"));
             Assert.False(Rule(@"^google", true, null).Check("https://google.ru/"));
         }
@@ -77,6 +80,26 @@ namespace LanmeVo.BrowserSwitcher.Tests {
             Assert.Equal("\"" + opera.StartCommandLine + "\" \"%1\"", opera.UrlCommandLine);
             Assert.EndsWith("firefox\" -url \"%1\"", engine.GetBrowserByName("Mozilla Firefox").UrlCommandLine);
             Assert.Equal("Google Chrome", engine.DefaultBrowser.Name);
+        }
+
+        [Fact]
+        public void ABrowserWithoutHttpAssociationOrCommandValueIsStillListed() {
+            RegistryKey clients = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet", true);
+            try {
+                RegistryKey vivaldi = clients.CreateSubKey("Vivaldi");
+                vivaldi.SetValue(null, "Vivaldi");
+                vivaldi.CreateSubKey(@"shell\open\command").SetValue(null, "/opt/vivaldi");
+                vivaldi.CreateSubKey(@"Capabilities\URLAssociations").SetValue("https", "VivaldiHTM");
+                RegistryKey brave = clients.CreateSubKey("Brave");
+                brave.SetValue(null, "Brave");
+                brave.CreateSubKey(@"shell\open\command");
+                DataEngine.DataEngine engine = NewEngine();
+                Assert.Equal("\"/opt/vivaldi\" \"%1\"", engine.GetBrowserByName("Vivaldi").UrlCommandLine);
+                Assert.Equal("<not found>", engine.GetBrowserByName("Brave").StartCommandLine);
+            } finally {
+                clients.DeleteSubKeyTree("Vivaldi");
+                clients.DeleteSubKeyTree("Brave");
+            }
         }
 
         [Fact]

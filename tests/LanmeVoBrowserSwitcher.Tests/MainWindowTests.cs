@@ -82,9 +82,13 @@ namespace LanmeVo.BrowserSwitcher.Tests {
 
         [Fact]
         public void RulesAreAddedEditedDeletedAndMoved() {
-            Ui.Reset(Ui.Rule("*a*", "Opera"), Ui.Rule("*b*", "Opera"));
+            Ui.Reset(Ui.Rule("*a*", "Opera"), Ui.Rule("*b*", "Gone"));
             MainForm form = Ui.Open();
             DataGridView grid = Ui.Get<DataGridView>(form, "gridView");
+            // Leaving a browser cell unchosen ends its edit with the value still null on Windows;
+            // Mono's grid commits the combo's text instead, so the grid's end of edit is raised here.
+            typeof(DataGridView).GetMethod("OnCellEndEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, 1) });
+            Assert.Null(AppGlobals.Engine.Rules[1].Browser);
             Ui.Click(form, "bAddRule");
             UrlRule rule = AppGlobals.Engine.Rules[2];
             Assert.Equal("* False Google Chrome", rule.Expression + " " + rule.IsRegExp + " " + rule.Browser);
@@ -185,6 +189,7 @@ namespace LanmeVo.BrowserSwitcher.Tests {
             MainForm form = Ui.Open();
             try {
                 Ui.Get<TabControl>(form, "tabControl").SelectedTab = Ui.Get<TabPage>(form, "tabBrowsers");
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Clients");
                 Ui.Click(form, "bSetDefault");
                 Assert.Equal("Default System Browser: PRIRONOR Browser Switcher", Ui.Get<Label>(form, "lDefault").Text);
                 Assert.Equal("Set PRIRONOR Browser Switcher as default system browser", Ui.Get<Button>(form, "bSetDefault").Text);
@@ -192,6 +197,7 @@ namespace LanmeVo.BrowserSwitcher.Tests {
                     Assert.Equal(DataEngine.DataEngine.ProtoIdent, Registry.CurrentUser.OpenSubKey(
                         @"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\" + proto + @"\UserChoice").GetValue("Progid"));
                 }
+                Assert.Equal(DataEngine.DataEngine.Ident, Registry.CurrentUser.OpenSubKey(@"Software\Clients\StartMenuInternet").GetValue(null));
                 Assert.EndsWith("/LanmeVoHttpProcessor.exe\" \"%1\"",
                     (string)Registry.ClassesRoot.OpenSubKey(DataEngine.DataEngine.ProtoIdent + @"\shell\open\command").GetValue(null));
             } finally {
