@@ -24,7 +24,7 @@ namespace LanmeVo.BrowserSwitcher {
             }
             // First run is judged only by the absence of Rules.xml, checked before anything is
             // loaded or saved, since closing the form writes that file.
-            if (!File.Exists(GlobalFilesSettings.Path + "Rules.xml")) AppGlobals.IsFirstRun = true;
+            if (!File.Exists(GlobalFilesSettings.Path + DataEngine.DataEngine.DataFilename)) AppGlobals.IsFirstRun = true;
             AppGlobals.Settings.Load();
             ralriZaCommonTranslator1.Load();
             try {
@@ -94,8 +94,7 @@ namespace LanmeVo.BrowserSwitcher {
                 }
             }
             lDefault.Text = Translator.Get("Default System Browser") + ": " + AppGlobals.Engine.DefaultBrowser;
-            Browser def=null;
-            def = AppGlobals.Engine.GetBrowserByIdent(AppGlobals.Settings.DefaultBrowserIdent);
+            Browser def = AppGlobals.Engine.GetBrowserByIdent(AppGlobals.Settings.DefaultBrowserIdent);
             // When no fallback browser is saved, the system default is preselected, unless the
             // system default is the switcher itself.
             if ((def == null) && (!PROGRAM_IDENT.Equals(AppGlobals.Engine.DefaultBrowser.Ident, StringComparison.OrdinalIgnoreCase)))
@@ -128,7 +127,7 @@ namespace LanmeVo.BrowserSwitcher {
         #region Event handlers
 
         private void MainForm_Load(object sender, EventArgs e) {
-            AppGlobals.Engine.LoadFromFile(GlobalFilesSettings.Path + "Rules.xml");
+            AppGlobals.Engine.LoadFromFile(GlobalFilesSettings.Path + DataEngine.DataEngine.DataFilename);
             FillBrowsers();
             // A shield icon is shown when the process is not elevated, because the button will
             // then relaunch the program elevated.
@@ -200,7 +199,7 @@ namespace LanmeVo.BrowserSwitcher {
         /// </summary>
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e) {
             AppGlobals.Settings.Save();
-            AppGlobals.Engine.SaveToFile(GlobalFilesSettings.Path + "Rules.xml");
+            AppGlobals.Engine.SaveToFile(GlobalFilesSettings.Path + DataEngine.DataEngine.DataFilename);
         }
 
         private void notifyIcon1_MouseClick(object sender, MouseEventArgs e) {
@@ -313,7 +312,7 @@ namespace LanmeVo.BrowserSwitcher {
             // Any cell still being edited is committed first, so its value reaches the rule before
             // the file is written.
             gridView.EndEdit();
-            AppGlobals.Engine.SaveToFile(GlobalFilesSettings.Path + "Rules.xml");
+            AppGlobals.Engine.SaveToFile(GlobalFilesSettings.Path + DataEngine.DataEngine.DataFilename);
         }
 
         private void bTest_Click(object sender, EventArgs e) {
@@ -327,7 +326,7 @@ namespace LanmeVo.BrowserSwitcher {
                 s = "\"" + rule.Expression + "\" " + Translator.Get("rule fired");
                 // A fired rule's own browser replaces the fallback; when it has none, the fallback
                 // identifier is shown as text.
-                if (b != rule.Browser) b = rule.Browser;
+                b = rule.Browser;
                 if (b == null) s += ". " + Translator.Get("Will use: ") + AppGlobals.Settings.DefaultBrowserIdent;
                 else s += ". " + Translator.Get("Will use: ") + b.Name;
                 // The matching rule's index in the engine list is also its grid row, because
