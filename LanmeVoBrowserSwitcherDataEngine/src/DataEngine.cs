@@ -182,7 +182,7 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
                 // Subkeys with no default value (display name) are skipped entirely.
                 if (Value != null)
                 {
-                    Browser.Name = Key.GetValue(null).ToString();
+                    Browser.Name = Value.ToString();
                     Key2 = Key.OpenSubKey(@"shell\open\command");
                     if (Key2 != null)
                     {
@@ -266,8 +266,7 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
                     // not defined
                     return;
                 }
-                CommandLine = Value.ToString();
-                Key = Registry.ClassesRoot.OpenSubKey(CommandLine);
+                Key = Registry.ClassesRoot.OpenSubKey(Value.ToString());
             }
             else
             {
@@ -397,7 +396,7 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
         /// </summary>
         public void SetAsDefaultBrowser()
         {
-            RegistryKey LMkey, key;
+            RegistryKey CUkey, key;
 
             RegistrySecurity rs = new RegistrySecurity();
             // Grants the current user full control so the UserChoice key can be changed and then
@@ -448,17 +447,17 @@ namespace LanmeVo.BrowserSwitcher.DataEngine
             
             // Maps both extensions to this program's ProgID and names it the per-user
             // StartMenuInternet client.
-            LMkey = Registry.CurrentUser.OpenSubKey(@"Software\Classes", true);
-            if (LMkey != null)
+            CUkey = Registry.CurrentUser.OpenSubKey(@"Software\Classes", true);
+            if (CUkey != null)
             {
-                key = LMkey.CreateSubKey(".htm");
+                key = CUkey.CreateSubKey(".htm");
                 key.SetValue(null, DataEngine.ProtoIdent);
                 key.Close();
 
-                key = LMkey.CreateSubKey(".html");
+                key = CUkey.CreateSubKey(".html");
                 key.SetValue(null, DataEngine.ProtoIdent);
                 key.Close();
-                LMkey.Close();
+                CUkey.Close();
 
                 key = Registry.CurrentUser.CreateSubKey(@"Software\Clients\StartMenuInternet");
                 key.SetValue(null, DataEngine.Ident);
